@@ -132,10 +132,13 @@ namespace AlleLio.Processing.Schemas {
 					// moves up by one.
 					newOnes[i].Number = (short)retryNumber;
 				}
-				// If retryNumber equals the current length, no slot is inserted and the final
-				// array element stays null.
 				newOnes[i+hasShift] = Retry[i];
 				newOnes[i+hasShift].Number = (short)(i+hasShift);
+			}
+			// If retryNumber equals the current length, the new entry takes the final slot.
+			if (hasShift == 0) {
+				newOnes[newLength-1] = new Retry();
+				newOnes[newLength-1].Number = (short)retryNumber;
 			}
 			Retry = newOnes;
 		}

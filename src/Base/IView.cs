@@ -1,0 +1,7 @@
+namespace AlleLio.Base {
+	/// <summary>
+	/// A GUI element of the caller's GUI.
+	/// </summary>
+	public interface IView {
+	}
+}
