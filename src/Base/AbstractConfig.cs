@@ -19,8 +19,9 @@ namespace AlleLio.Base {
 		/// Builds the configuration from its section node and reads the name shown to users.
 		/// </summary>
 		public AbstractConfig(XmlNode node) {
-			if (node != null && node.Attributes != null && node.Attributes["userUnderstandableName"] != null) {
-				i_UserUnderstandableName = node.Attributes["userUnderstandableName"].Value;
+			XmlAttribute name = node.Attributes["userUnderstandableName"];
+			if (name != null) {
+				i_UserUnderstandableName = name.Value;
 			}
 		}
 
