@@ -79,7 +79,7 @@ namespace AlleLio.Tests {
 
 			Assert.Same(failure, failed.Exception);
 			Assert.Equal(4, failed.Position);
-			Assert.Equal("Fehler: Unbekannter Filter (ID: MailIn)", failed.ToString());
+			Assert.Equal("!ERROR! (ID: MailIn)", failed.ToString());
 			Assert.Throws<NullReferenceException>(() => failed.ConfigSectionHandler);
 		}
 

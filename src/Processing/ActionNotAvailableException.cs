@@ -17,10 +17,15 @@ namespace AlleLio.Processing {
 		}
 
 		/// <summary>
-		/// Deserialization restores only the base exception state; Action is not stored in
-		/// SerializationInfo and comes back null.
+		/// Deserialization restores the base exception state and the Action written by GetObjectData.
 		/// </summary>
 		protected ActionNotAvailableException(SerializationInfo info, StreamingContext context) : base(info, context) {
+			i_Action = info.GetString("Action");
+		}
+
+		public override void GetObjectData(SerializationInfo info, StreamingContext context) {
+			base.GetObjectData(info, context);
+			info.AddValue("Action", i_Action);
 		}
 
 		public ActionNotAvailableException(string action) : base(GetErrorMessage(action)) {

@@ -32,10 +32,10 @@ namespace AlleLio.Processing {
 
 
 		/// <summary>
-		/// Hides rather than overrides the base property, so code holding a FilterSetting
-		/// reference, including ToString, still gets the base name.
+		/// Overrides the base property, so code holding a FilterSetting reference, including
+		/// ToString, shows the error marker.
 		/// </summary>
-		public new string FilterName {
+		public override string FilterName {
 			get {
 				return "!ERROR!";
 			}

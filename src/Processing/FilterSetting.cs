@@ -30,7 +30,7 @@ namespace AlleLio.Processing {
 		#region Members of ISerializableAsXml
 
 
-		public string FilterName {
+		public virtual string FilterName {
 			get {
 				// A missing configuration yields a placeholder name instead of throwing, so
 				// ToString stays usable for broken settings.
