@@ -12,15 +12,15 @@ namespace AlleLio.Processing {
 		/// Default name reported until a caller assigns FilterName; it is never null because the
 		/// setter rejects null.
 		/// </summary>
-		string i_Filter = "unbekannter Filter";
+		string i_FilterName = "unbekannter Filter";
 
 
 		/// <summary>
 		/// The configuration is stored through Init, so a null argument leaves the filter with
 		/// Initialized returning false.
 		/// </summary>
-		public XiFilter(IFilterConfig filter) {
-			Init(filter);
+		public XiFilter(IFilterConfig config) {
+			Init(config);
 		}
 
 
@@ -53,13 +53,13 @@ namespace AlleLio.Processing {
 
 		public string FilterName {
 			get {
-				return i_Filter;
+				return i_FilterName;
 			}
 			set {
 				if (value == null) {
 					throw new ArgumentNullException();
 				}
-				i_Filter = value;
+				i_FilterName = value;
 			}
 		}
 
