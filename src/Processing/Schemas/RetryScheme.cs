@@ -48,7 +48,7 @@ namespace AlleLio.Processing.Schemas {
 				return null;
 			}
 			// Sorts the stored array in place, so the field itself is reordered, not a copy.
-			Array.Sort((Array)Retry, this);
+			Array.Sort(Retry, this);
 
 			return Retry;
 		}
@@ -58,7 +58,7 @@ namespace AlleLio.Processing.Schemas {
 			if (Retry == null) {
 				return;
 			}
-			Array.Sort((Array)Retry, this);
+			Array.Sort(Retry, this);
 			if (Retry != null) {
 				for (int i = 0; i < Retry.Length; i++) {
 					// Renumbers after sorting, so numbers become 0, 1, 2 and so on without gaps,
